@@ -14,7 +14,7 @@ namespace PartyFinder2._0
 		private AxShockwaveFlashObjects.AxShockwaveFlash flash;
 		private SHDocVw.InternetExplorerClass ie;
 		private BrowserForm radioIE;
-		private string baseUrl = "http://www.pellezo.example";
+		internal string baseUrl = "http://www.pellezo.example";
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
@@ -99,6 +99,39 @@ namespace PartyFinder2._0
 
 		}
 		#endregion
+
+		private void flash_FSCommand(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FSCommandEvent e)
+		{
+			String com =e.command;
+			// Each command of the menu movie is the name of the method it calls, in lower case.
+			// Commands are matched case-insensitively, and unknown commands are ignored.
+			switch(com.ToLower())
+			{
+				case "showradio":
+					ShowRadio();
+					break;
+				case "findparties":
+					FindParties();
+					break;
+				case "findclubs":
+					FindClubs();
+					break;
+				case "findpictures":
+					FindPictures();
+					break;
+				case "registerparty":
+					RegisterParty();
+					break;
+				case "suggestclub":
+					SuggestClub();
+					break;
+				case "close":
+					this.Hide();
+					break;
+				default:
+					break;
+			}
+		}
 
 		internal void xIE_BeforeNavigate2(object pDisp, ref object URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers, ref bool Cancel)
 		{

@@ -319,6 +319,13 @@ namespace PartyFinder2._0
 			this.Show();
 		}
 
+		private void menuItem2_Click(object sender, EventArgs e)
+		{
+			// Opens the site's home page in the program's own browser window.
+			BrowserForm bf = new BrowserForm(mf.baseUrl,800,600);
+			bf.Show();
+		}
+
 		private void menuItem6_Click(object sender, EventArgs e)
 		{
 			mf.ShowRadio();
