@@ -58,8 +58,6 @@ namespace PartyFinder2._0
 			this.browser.Name = "browser";
 			this.browser.Size = new System.Drawing.Size(300, 250);
 			this.browser.TabIndex = 0;
-			this.browser.URL = null;
-			this.browser.ZZZRenderURL = true;
 			// 
 			// AdForm
 			// 
