@@ -20,16 +20,22 @@ namespace PartyFinder.Tests
 		}
 
 		[Fact]
-		public void RightMouseFilterSwallowsRightButtonOnly()
+		public void RightMouseFilterSwallowsRightClicksInsideAWindowOnly()
 		{
 			RightMouseMessageFilter filter = new RightMouseMessageFilter();
-			Message down = Message.Create(IntPtr.Zero, 0x0204, IntPtr.Zero, IntPtr.Zero);
-			Message up = Message.Create(IntPtr.Zero, 0x0205, IntPtr.Zero, IntPtr.Zero);
-			Message left = Message.Create(IntPtr.Zero, 0x0201, IntPtr.Zero, IntPtr.Zero);
+			Form window = new Form();
+			TextBox movie = new TextBox();
+			window.Controls.Add(movie);
+			Message down = Message.Create(movie.Handle, 0x0204, IntPtr.Zero, IntPtr.Zero);
+			Message up = Message.Create(movie.Handle, 0x0205, IntPtr.Zero, IntPtr.Zero);
+			Message left = Message.Create(movie.Handle, 0x0201, IntPtr.Zero, IntPtr.Zero);
+			Message onTopLevel = Message.Create(window.Handle, 0x0205, IntPtr.Zero, IntPtr.Zero);
 
 			Assert.True(filter.PreFilterMessage(ref down));
 			Assert.True(filter.PreFilterMessage(ref up));
 			Assert.False(filter.PreFilterMessage(ref left));
+			Assert.False(filter.PreFilterMessage(ref onTopLevel));
+			window.Dispose();
 		}
 
 		[Fact]

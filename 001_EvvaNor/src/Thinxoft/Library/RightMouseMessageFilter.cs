@@ -4,8 +4,10 @@ using System.Windows.Forms;
 namespace Thinxoft.Library
 {
 	/// <summary>
-	/// Swallows the right mouse button's down and up messages, so that no right-click reaches the
-	/// movies and opens their own context menu. Every other message passes.
+	/// Swallows the right mouse button's down and up messages aimed inside a window, so that no
+	/// right-click reaches the movies and opens their own context menu. Every other message
+	/// passes, and so do right-clicks on a top-level window of the program's own: under Mono the
+	/// tray icon is one, and its menu opens on them.
 	/// </summary>
 	public class RightMouseMessageFilter : IMessageFilter
 	{
@@ -14,7 +16,10 @@ namespace Thinxoft.Library
 
 		public bool PreFilterMessage(ref Message m)
 		{
-			return m.Msg == WM_RBUTTONDOWN || m.Msg == WM_RBUTTONUP;
+			if (m.Msg != WM_RBUTTONDOWN && m.Msg != WM_RBUTTONUP)
+				return false;
+			Control target = Control.FromHandle(m.HWnd);
+			return target == null || target.Parent != null;
 		}
 	}
 }
