@@ -39,9 +39,10 @@ namespace PartyFinder.Tests
 		}
 
 		[Fact]
-		public void SettingUrlNavigatesUnlessEmpty()
+		public void SettingUrlNavigatesUnlessNullOrEmpty()
 		{
 			ThinBrowser browser = Counted();
+			browser.URL = null;
 			browser.URL = "";
 			Assert.Equal("", browser.URL);
 			Assert.Equal(0, begun + completed);

@@ -103,9 +103,9 @@ namespace NOW.Live
 			set
 			{
 				url=value;
-				// The value is stored either way; only a non-empty value navigates, and only while
-				// render is on.
-				if (url!="" && render==true)
+				// The value is stored either way; only a non-null, non-empty value navigates, and
+				// only while render is on.
+				if (url!=null && url!="" && render==true)
 				{
 					DoNavigate(url);
 				}
