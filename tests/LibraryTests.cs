@@ -89,6 +89,8 @@ namespace PartyFinder.Tests
 			Assert.Equal("file:////tmp/picture.png", browser.Controls[0].Text);
 			Raise(browser.Controls[0], "OnClick", EventArgs.Empty);
 			Assert.Same(browser, sender);
+			Raise(button.Controls[0], "OnClick", EventArgs.Empty);
+			Assert.Same(button.Controls[0], sender);
 		}
 	}
 }

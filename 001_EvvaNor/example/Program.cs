@@ -5,7 +5,7 @@ using EvvaNor.Controls.Library;
 namespace EvvaNor.Example
 {
 	/// Shows an ImageButton on the image file named on the command line, and writes a line each
-	/// time its image is clicked.
+	/// time its image or its button is clicked.
 	class Program
 	{
 		[STAThread]

@@ -77,6 +77,7 @@ namespace EvvaNor.Controls.Library
 			this.btnClick.Size = new System.Drawing.Size(205, 23);
 			this.btnClick.TabIndex = 0;
 			this.btnClick.Text = "any";
+			this.btnClick.Click += new System.EventHandler(this.pictureBox_Click);
 			this.Controls.Add(this.btnClick);
 			this.Controls.Add(this.thinBrowser);
 			this.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -87,8 +88,8 @@ namespace EvvaNor.Controls.Library
 		#endregion
 
 		/// <summary>
-		/// Only clicks on thinBrowser reach here, and the sender passed on is the ThinBrowser, not
-		/// this control.
+		/// Clicks on thinBrowser and on btnClick reach here, and the sender passed on is the one
+		/// clicked, not this control.
 		/// </summary>
 		private void pictureBox_Click(object sender, System.EventArgs e)
 		{
