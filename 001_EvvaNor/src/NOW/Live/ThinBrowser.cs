@@ -172,7 +172,7 @@ namespace NOW.Live
 		}
 		#endregion public methods
 
-		#region Write Understandable Comment
+		#region Component Designer generated code
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ThinBrowser));

@@ -49,7 +49,7 @@ namespace EvvaNor.Controls.Library
 			}
 			base.Dispose( disposing );
 		}
-		#region Write Understandable Comment
+		#region Component Designer generated code
 		private void InitializeComponent()
 		{
 			this.thinBrowser = new NOW.Live.ThinBrowser();
