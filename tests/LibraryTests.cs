@@ -67,13 +67,13 @@ namespace PartyFinder.Tests
 				browser.DoNavigate();
 				Assert.Equal(1, completed);
 
-				browser.ZZZRenderURL = true;
+				browser.RenderURL = true;
 				browser.URL = "http://example.test/2";
 				Assert.Equal(2, completed);
 			}
 			finally
 			{
-				browser.ZZZRenderURL = true;
+				browser.RenderURL = true;
 			}
 		}
 

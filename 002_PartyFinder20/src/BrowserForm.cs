@@ -161,7 +161,7 @@ namespace PartyFinder2._0
 			this.browser.Size = new System.Drawing.Size(576, 498);
 			this.browser.TabIndex = 0;
 			this.browser.URL = null;
-			this.browser.ZZZRenderURL = true;
+			this.browser.RenderURL = true;
 			// 
 			// anime
 			// 

@@ -13,7 +13,7 @@ namespace NOW.Live
 	/// for rendering dynamic XHTML documents.
 
 	/// public propreties
-	///		ZZZRenderURL (get, set)
+	///		RenderURL (get, set)
 	///		URL (get, set)
 	///		Document	//the DHTML Document
 	 
@@ -46,7 +46,7 @@ namespace NOW.Live
 		public event System.EventHandler documentBegin;
 		AxSHDocVw.AxWebBrowser browser;
 		/// <summary>
-		/// Static, so shared by every ThinBrowser: ZZZRenderURL or UnloadResources on one instance
+		/// Static, so shared by every ThinBrowser: RenderURL or UnloadResources on one instance
 		/// affects all, and each ImageButton sets it back to true.
 		/// </summary>
 		private static bool render=true;
@@ -80,7 +80,7 @@ namespace NOW.Live
 		/// type:    bool
 		/// Note: Use this property to improve performance when needed
 
-		public bool ZZZRenderURL
+		public bool RenderURL
 		{
 			set
 			{
@@ -95,7 +95,7 @@ namespace NOW.Live
 		/// purpose: sets or gets the current DHTML URL
 		/// access:  get, set
 		/// type:    string
-		/// Note: ZZZRenderURL must be enabled for this to work correctly and
+		/// Note: RenderURL must be enabled for this to work correctly and
 		/// not be in a busy state
   
 		public string URL

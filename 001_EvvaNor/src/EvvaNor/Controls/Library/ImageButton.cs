@@ -66,7 +66,7 @@ namespace EvvaNor.Controls.Library
 			this.thinBrowser.Size = new System.Drawing.Size(205, 165);
 			this.thinBrowser.TabIndex = 0;
 			this.thinBrowser.URL = null;
-			this.thinBrowser.ZZZRenderURL = true;
+			this.thinBrowser.RenderURL = true;
 			this.thinBrowser.Click += new System.EventHandler(this.pictureBox_Click);
 			// 
 			// btnClick
