@@ -200,8 +200,8 @@ namespace PartyFinder2._0
 
 		internal void DoNavigate(string url,InternetExplorer ie)
 		{
-			object Vagr=null;
-			ie.Navigate(url,ref Vagr,ref Vagr,ref Vagr,ref Vagr);
+			object empty=null;
+			ie.Navigate(url,ref empty,ref empty,ref empty,ref empty);
 		}
 
 		private void btnDisappear_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

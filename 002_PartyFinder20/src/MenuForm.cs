@@ -157,10 +157,10 @@ namespace PartyFinder2._0
 			// Each call starts a separate browser instance. Callers size it and make it visible,
 			// and it stays hidden until they do.
 			InternetExplorerClass ie = new InternetExplorerClass();
-			Object Vagr=null;
+			Object empty=null;
 			// url is appended to baseUrl directly, so it must begin with "/". Passing null for
 			// flags, target, post data and headers asks for a plain GET.
-			ie.Navigate(baseUrl +url,ref Vagr,ref Vagr,ref Vagr,ref Vagr);
+			ie.Navigate(baseUrl +url,ref empty,ref empty,ref empty,ref empty);
 			return ie;
 		}
 
