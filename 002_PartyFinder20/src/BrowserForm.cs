@@ -72,8 +72,8 @@ namespace PartyFinder2._0
 				this.mouseDown=true;
 				// Records where inside the tab the pointer grabbed, so DoMove can shift the form
 				// by the pointer's travel from that point.
-				this.leftIndex=arg.X + this.Left - this.Left;
-				this.topIndex=arg.Y+ this.Top - this.Top;
+				this.leftIndex=arg.X;
+				this.topIndex=arg.Y;
 			}
 		}
 		

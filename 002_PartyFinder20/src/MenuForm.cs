@@ -102,10 +102,9 @@ namespace PartyFinder2._0
 
 		private void flash_FSCommand(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FSCommandEvent e)
 		{
-			String com =e.command;
 			// Each command of the menu movie is the name of the method it calls, in lower case.
 			// Commands are matched case-insensitively, and unknown commands are ignored.
-			switch(com.ToLower())
+			switch(e.command.ToLower())
 			{
 				case "showradio":
 					ShowRadio();

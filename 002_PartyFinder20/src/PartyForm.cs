@@ -68,10 +68,8 @@ namespace PartyFinder2._0
 			// loop.
 			Application.AddMessageFilter(new Thinxoft.Library.RightMouseMessageFilter() );
 			ads = new AdForm();
-			int top = (Screen.PrimaryScreen.WorkingArea.Bottom - ads.Height);
-			int left= (Screen.PrimaryScreen.WorkingArea.Right - ads.Width);
-			ads.Top=top;
-			ads.Left=left;
+			ads.Top=Screen.PrimaryScreen.WorkingArea.Bottom - ads.Height;
+			ads.Left=Screen.PrimaryScreen.WorkingArea.Right - ads.Width;
 			System.Timers.Timer timer = new System.Timers.Timer();
 			// 1,800,000 ms is 30 minutes. The first refresh comes 30 minutes after start, not at
 			// launch.
@@ -289,10 +287,9 @@ namespace PartyFinder2._0
 
 		private void flash_FSCommand(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FSCommandEvent e)
 		{
-			String com =e.command;
 			// Commands from the movie are matched case-insensitively, and unknown commands are
 			// ignored.
-			switch(com.ToLower())
+			switch(e.command.ToLower())
 			{
 				case "close":
 					// "close" only hides both windows. The tray icon and menu stay, and only the
@@ -365,7 +362,7 @@ namespace PartyFinder2._0
 
 		private void menuItem15_Click(object sender, EventArgs e)
 		{
-			InternetExplorer ie = mf.DoNavigate("/registration/register.aspx");;
+			InternetExplorer ie = mf.DoNavigate("/registration/register.aspx");
 			ie.Width = 800;
 			ie.Visible = true;
 		}
